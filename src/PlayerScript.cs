@@ -119,6 +119,8 @@ public class PlayerScript : MonoBehaviour
         // FixedUpdate, so a flag set here survives until the next fixed step.
         if (!GameCt.pause)
         {
+            // Health at 0 or less ends the life.
+            if (GameCt.heathplayer <= 0) GameCt.sttplayer = false;
             //nếu trạng thái của nhân vật là active thì oke
             if (GameCt.sttplayer)
             {
