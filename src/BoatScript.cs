@@ -22,7 +22,7 @@ public class BoatScript : MonoBehaviour {
 	public int maboat;
 	void OnBecameVisible(){
 	}
-	void OnBecameInVisible() {
+	void OnBecameInvisible() {
 		if (maboat == 1) {
 			print (EncryptManager.getInstance ().decode ("Axs1J1M="));
 			GameCt.boat1 = false;
