@@ -88,8 +88,7 @@ public class ShowAdmob : MonoBehaviour
 
 	public void hideBanner()
 	{
-		// Requires a banner created by RequestBanner or SetTopBanner first; bannerView is null
-		// until then.
+		// Requires a banner created by showBanner first; bannerView is null until then.
 		bannerView.Hide();
 	}
 
@@ -104,7 +103,7 @@ public class ShowAdmob : MonoBehaviour
 
 	public void showBanner()
 	{
-	
+		RequestBanner();
 	}
 
 	/// <summary>
