@@ -1,0 +1,53 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts a new game: an empty scene at time 0, GameCt back to its defaults with three
+/// lives and full health, nothing saved, and a fixed random seed.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    static readonly (FieldInfo field, object value)[] Defaults =
+        typeof(GameCt).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => (f, f.GetValue(null))).ToArray();
+
+    protected GameTest()
+    {
+        Host.Reset();
+        foreach (var (field, value) in Defaults) field.SetValue(null, value);
+        GameCt.player = 3;
+        GameCt.heathplayer = 5;
+        GameCt.sttplayer = true;
+        PlayerPrefs.DeleteAll();
+        UnityEngine.Random.InitState(7);
+    }
+
+    public void Dispose() => Host.Reset();
+
+    protected static string Decode(string text) => Scenes.Decode(text);
+
+    protected static T[] Active<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>();
+
+    /// <summary>The player standing on ground at x 0, with the pooler, sound and camera.</summary>
+    protected static GameObject Level()
+    {
+        Scenes.Sound();
+        Scenes.Pooler();
+        Scenes.Ground(20, -1, 60);
+        GameObject player = Scenes.Player(0, 0.1f);
+        Scenes.Camera(player);
+        Host.Step(5);
+        return player;
+    }
+
+    /// <summary>A tagged object on a layer, switched on, with a box centred at (x, y).</summary>
+    protected static GameObject Tagged(string tag, int layer, float x, float y, float size = 0.2f) =>
+        Scenes.On(Scenes.Thing("Tagged", x, y, size, size, layer, tag));
+
+    protected static Animator Anim(Component c) => c.GetComponent<Animator>();
+}
