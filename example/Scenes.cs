@@ -41,7 +41,7 @@ public static class Scenes
     }
 
     /// <summary>Gives every field of type T on the script a blank placeholder named after it.</summary>
-    static void FillBlanks<T>(object script, System.Func<string, T> make)
+    public static void FillBlanks<T>(object script, System.Func<string, T> make)
     {
         foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             if (f.FieldType == typeof(T) && f.GetValue(script) == null) f.SetValue(script, make(f.Name));

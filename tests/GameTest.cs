@@ -33,14 +33,23 @@ public abstract class GameTest : IDisposable
 
     protected static T[] Active<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>();
 
-    /// <summary>The player standing on ground at x 0, with the pooler, sound and camera.</summary>
-    protected static GameObject Level()
+    /// <summary>
+    /// The player standing on ground at x 0, with sound, a camera that follows or stays, and the
+    /// pooler; an empty pool (size 0) may not grow.
+    /// </summary>
+    protected static GameObject Level(bool follow = true, int pool = 5)
     {
         Scenes.Sound();
-        Scenes.Pooler();
+        Scenes.Pooler(pool).willGrow = pool > 0;
         Scenes.Ground(20, -1, 60);
         GameObject player = Scenes.Player(0, 0.1f);
-        Scenes.Camera(player);
+        if (follow) Scenes.Camera(player);
+        else
+        {
+            Scenes.On(Scenes.Thing("Main Camera", 2.5f, 2.1f)).AddComponent<Camera>();
+            GameCt.leftcam = 2.5f - 5 * 16f / 9f;
+            GameCt.rightcam = 2.5f + 5 * 16f / 9f;
+        }
         Host.Step(5);
         return player;
     }

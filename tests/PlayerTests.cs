@@ -197,12 +197,7 @@ public class PlayerTests : GameTest
     [Fact]
     public void EmptyPoolFiresNothingAndSpendsNoRound()
     {
-        Scenes.Sound();
-        NewObjectPoolerScript pooler = Scenes.Pooler(0);
-        pooler.willGrow = false;
-        Scenes.Ground(0, -1, 10);
-        GameObject player = Scenes.Player(0, 0.1f);
-        Host.Step(2);
+        GameObject player = Level(pool: 0);
         GameCt.attackak = true;
         GameCt.numbulletaka = 3;
         var weapons = player.GetComponent<SpawBulletPlayerScript>();
