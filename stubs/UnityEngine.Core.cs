@@ -31,7 +31,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Clones the object with its children and its components' field values; references into
-        /// the original's hierarchy point to the clone's. The clone is active at once.
+        /// the original's hierarchy point to the clone's. The clone is active at once. A prefab is
+        /// an object left inactive, so it never runs its own scripts.
         /// </summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
@@ -239,8 +240,6 @@ namespace UnityEngine
             c.Resume();
             return c;
         }
-
-        internal bool Has(string name) => Find(GetType(), name) != null;
 
         /// <summary>Calls a parameterless method by name, private ones too; false when there is none.</summary>
         internal bool Call(string name)

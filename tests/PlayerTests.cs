@@ -216,10 +216,11 @@ public class PlayerTests : GameTest
         var hand = player.GetComponent<PlayerScript>().hand;
         int soldierMoves = Anim(soldier).triggers.Count;
 
-        GameCt.heathplayer = 0;
-        Host.Step();
+        Pickup(player, "EhstMUQ=");
+        Host.Step(2);
         Assert.False(GameCt.sttplayer);
         Assert.False(hand.activeSelf);
+        Assert.Contains(Animator.StringToHash(Decode("ARM8CwI=")), Anim(player.GetComponent<PlayerScript>().body.transform).played);
         Host.Run(3);
         Assert.Equal(soldierMoves, Anim(soldier).triggers.Count);
 
