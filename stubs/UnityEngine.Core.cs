@@ -23,9 +23,12 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 
+        /// <summary>The object itself, or the object a component is on.</summary>
+        static GameObject Owner(Object o) => o is GameObject g ? g : ((Component)o).gameObject;
+
         public static T Instantiate<T>(T original) where T : Object
         {
-            Transform t = original is GameObject g ? g.transform : ((Component)(Object)original).transform;
+            Transform t = Owner(original).transform;
             return Instantiate(original, t.position, t.rotation);
         }
 
@@ -36,7 +39,7 @@ namespace UnityEngine
         /// </summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original is GameObject g ? g : ((Component)(Object)original).gameObject;
+            GameObject source = Owner(original);
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject clone = CloneTree(source, null, map);
             clone.name = source.name + "(Clone)";
@@ -89,7 +92,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            Transform t = target is GameObject g ? g.transform : ((Component)target).transform;
+            Transform t = Owner(target).transform;
             while (t.parent != null) t = t.parent;
             t.gameObject.kept = true;
         }
