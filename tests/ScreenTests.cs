@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -146,12 +147,18 @@ public class ScreenTests : GameTest
         Host.Step();
         popup.GetComponent<ShowObj>().ShowDialog(dialog);
 
-        Host.Step(24);
-        Assert.InRange(popup.transform.localScale.x, 0.01f, 0.99f);
-        Assert.Equal(0.48f, dialog.transform.localScale.x, 2);
-        Host.Step(27);
-        Assert.Equal(1, popup.transform.localScale.x);
-        Assert.Equal(1, dialog.transform.localScale.y);
+        var popupScales = new List<float>();
+        var dialogScales = new List<float>();
+        for (int i = 0; i < 50; i++)
+        {
+            Host.Step();
+            popupScales.Add(popup.transform.localScale.x);
+            dialogScales.Add(dialog.transform.localScale.x);
+        }
+        // The pop-in springs past full size and settles on it at 1 s; the dialog grows evenly.
+        Assert.True(popupScales.Max() > 1.05f);
+        Assert.Equal(1, popupScales[49]);
+        Assert.All(Enumerable.Range(0, 50), i => Assert.Equal(0.02f * (i + 1), dialogScales[i], 3));
     }
 
     [Fact]
