@@ -244,12 +244,15 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Calls a parameterless method by name, private ones too; false when there is none.</summary>
+        /// <summary>
+        /// Calls a parameterless method by name, private ones too; false when there is none. A method
+        /// that returns IEnumerator starts as a coroutine of this script, as in the engine.
+        /// </summary>
         internal bool Call(string name)
         {
             var m = Find(GetType(), name);
             if (m == null) return false;
-            try { m.Invoke(this, null); }
+            try { if (m.Invoke(this, null) is IEnumerator routine) StartCoroutine(routine); }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             return true;
         }

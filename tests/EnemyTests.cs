@@ -129,6 +129,13 @@ public class EnemyTests : GameTest
         knifer.SendMessage("CheckKnife");
         Assert.Equal(2, GameCt.heathplayer);
 
+        // The stab clip's event starts the SetAttackdao coroutine: 0.1 s on, it walks and stabs again.
+        float stabbedAt = knifer.transform.position.x;
+        knifer.SendMessage("SetAttackdao");
+        Host.Run(0.2f);
+        Assert.True(Mathf.Abs(knifer.transform.position.x) < Mathf.Abs(stabbedAt));
+        Assert.Equal(2, Anim(knifer).triggers.Count(t => t == Decode("BA4tNVVZCiIK")));
+
         Hit(knifer, "ARs3", 0);
         Host.Step();
         Assert.Equal(1, knifer.heathenemy);
