@@ -58,7 +58,7 @@ namespace UnityEngine
             map[source] = clone;
             map[source.transform] = clone.transform;
             clone.transform.SetParent(parent);
-            clone.transform.position = source.transform.position;
+            clone.transform.offset = source.transform.offset;
             clone.transform.rotation = source.transform.rotation;
             clone.transform.localScale = source.transform.localScale;
             foreach (var c in source.components.Where(c => !(c is Transform)))
@@ -195,10 +195,14 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Position, rotation and scale are kept in world space; children move with their parent.</summary>
+    /// <summary>
+    /// A child keeps its offset from its parent: its place in the world is the parent's place plus
+    /// that offset times the scale of the parent and the parent's parents, so a mirrored parent
+    /// mirrors its children. Rotation is kept in world space and does not reach the children.
+    /// </summary>
     public class Transform : Component
     {
-        Vector3 worldPosition;
+        internal Vector3 offset;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
@@ -207,24 +211,32 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get => worldPosition;
-            set => Shift(value - worldPosition);
+            get => parent == null ? offset : parent.position + Times(parent.worldScale, offset);
+            set
+            {
+                if (parent == null) { offset = value; return; }
+                Vector3 d = value - parent.position, s = parent.worldScale;
+                // Along an axis that a parent's scale has squashed to 0, the offset stays.
+                offset = new Vector3(s.x == 0 ? offset.x : d.x / s.x, s.y == 0 ? offset.y : d.y / s.y, s.z == 0 ? offset.z : d.z / s.z);
+            }
         }
 
-        void Shift(Vector3 delta)
-        {
-            worldPosition += delta;
-            foreach (var c in children) c.Shift(delta);
-        }
+        /// <summary>This scale times the scales of all its parents.</summary>
+        Vector3 worldScale => parent == null ? localScale : Times(parent.worldScale, localScale);
+
+        static Vector3 Times(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 
         /// <summary>Moves along the object's own rotation, as Space.Self does.</summary>
         public void Translate(Vector3 translation) => position += rotation * translation;
 
+        /// <summary>Keeps the place in the world, as the engine's SetParent does.</summary>
         public void SetParent(Transform newParent)
         {
+            Vector3 world = position;
             parent?.children.Remove(this);
             parent = newParent;
             newParent?.children.Add(this);
+            position = world;
         }
     }
 

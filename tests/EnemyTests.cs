@@ -53,6 +53,16 @@ public class EnemyTests : GameTest
         int health = GameCt.heathplayer;
         soldier.SendMessage("CheckKnife");
         Assert.Equal(health - 3, GameCt.heathplayer);
+
+        // Left of the player, it turns to face it, its muzzle turns with it, and its shot flies right.
+        EnemyShort left = Scenes.Soldier(-3, 0.1f);
+        Host.Step(2);
+        var before = Active<DeleteBulletEnemyScript>();
+        left.SendMessage("SpawBullet");
+        Transform shot = Active<DeleteBulletEnemyScript>().Single(s => !before.Contains(s)).transform;
+        float start = shot.position.x;
+        Host.Step(5);
+        Assert.True(start > left.transform.position.x && shot.position.x > start);
     }
 
     [Fact]

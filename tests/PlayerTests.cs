@@ -143,8 +143,14 @@ public class PlayerTests : GameTest
     {
         var weapons = player.GetComponent<SpawBulletPlayerScript>();
         weapons.posBullet.transform.position = player.transform.position + new Vector3(dx, dy, 0);
+        return Fired(player, shoot);
+    }
+
+    /// <summary>Fires from where the muzzle is and returns the one new shot.</summary>
+    static GameObject Fired(GameObject player, System.Action<SpawBulletPlayerScript> shoot)
+    {
         var before = Active<MoveScript>();
-        shoot(weapons);
+        shoot(player.GetComponent<SpawBulletPlayerScript>());
         return Active<MoveScript>().Select(m => m.gameObject).Single(g => !before.Any(b => b.gameObject == g));
     }
 
@@ -192,6 +198,13 @@ public class PlayerTests : GameTest
         Assert.Single(Active<Rigidbody2D>());
 
         Fire(player, 0.4f, 0.1f, w => w.SpawBulletDao());
+
+        // Turned left on the joystick, the muzzle on its right is mirrored to its left.
+        for (int i = 0; i < 2; i++) { EasyJoystick.RaiseMove(new Vector2(-1, 0)); Host.Step(); }
+        EasyJoystick.RaiseMoveEnd();
+        GameObject leftShot = Fired(player, w => w.SpawBullet());
+        Assert.Equal(2, GameCt.huong);
+        Assert.True(leftShot.transform.position.x < player.transform.position.x && Flight(leftShot).x < 0);
     }
 
     [Fact]
