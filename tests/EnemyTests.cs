@@ -57,9 +57,7 @@ public class EnemyTests : GameTest
         // Left of the player, it turns to face it, its muzzle turns with it, and its shot flies right.
         EnemyShort left = Scenes.Soldier(-3, 0.1f);
         Host.Step(2);
-        var before = Active<DeleteBulletEnemyScript>();
-        left.SendMessage("SpawBullet");
-        Transform shot = Active<DeleteBulletEnemyScript>().Single(s => !before.Contains(s)).transform;
+        Transform shot = Spawned(() => left.SendMessage("SpawBullet")).transform;
         float start = shot.position.x;
         Host.Step(5);
         Assert.True(start > left.transform.position.x && shot.position.x > start);

@@ -58,5 +58,13 @@ public abstract class GameTest : IDisposable
     protected static GameObject Tagged(string tag, int layer, float x, float y, float size = 0.2f) =>
         Scenes.On(Scenes.Thing("Tagged", x, y, size, size, layer, tag));
 
+    /// <summary>Does what is given and returns the one shot it set flying.</summary>
+    protected static GameObject Spawned(Action act)
+    {
+        var before = Active<MoveScript>();
+        act();
+        return Active<MoveScript>().Select(m => m.gameObject).Single(g => !before.Any(b => b.gameObject == g));
+    }
+
     protected static Animator Anim(Component c) => c.GetComponent<Animator>();
 }

@@ -143,15 +143,7 @@ public class PlayerTests : GameTest
     {
         var weapons = player.GetComponent<SpawBulletPlayerScript>();
         weapons.posBullet.transform.position = player.transform.position + new Vector3(dx, dy, 0);
-        return Fired(player, shoot);
-    }
-
-    /// <summary>Fires from where the muzzle is and returns the one new shot.</summary>
-    static GameObject Fired(GameObject player, System.Action<SpawBulletPlayerScript> shoot)
-    {
-        var before = Active<MoveScript>();
-        shoot(player.GetComponent<SpawBulletPlayerScript>());
-        return Active<MoveScript>().Select(m => m.gameObject).Single(g => !before.Any(b => b.gameObject == g));
+        return Spawned(() => shoot(weapons));
     }
 
     static Vector3 Flight(GameObject shot)
@@ -202,7 +194,7 @@ public class PlayerTests : GameTest
         // Turned left on the joystick, the muzzle on its right is mirrored to its left.
         for (int i = 0; i < 2; i++) { EasyJoystick.RaiseMove(new Vector2(-1, 0)); Host.Step(); }
         EasyJoystick.RaiseMoveEnd();
-        GameObject leftShot = Fired(player, w => w.SpawBullet());
+        GameObject leftShot = Spawned(player.GetComponent<SpawBulletPlayerScript>().SpawBullet);
         Assert.Equal(2, GameCt.huong);
         Assert.True(leftShot.transform.position.x < player.transform.position.x && Flight(leftShot).x < 0);
     }
