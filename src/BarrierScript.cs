@@ -80,6 +80,7 @@ public class BarrierScript : MonoBehaviour {
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs2")) {
 				_animator.SetTrigger (EncryptManager.getInstance().decode("EQgsOlFWDy0="));
+				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 1;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs3NV1T")) {
@@ -124,9 +125,17 @@ public class BarrierScript : MonoBehaviour {
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs2")) {
 				_animator.SetTrigger (EncryptManager.getInstance().decode("EQgsOlFWDy0="));
+				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 1;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs3NV1T")) {
+				GameObject eB = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy ();
+				if (eB == null) {
+					return;
+				}
+				eB.transform.position = rayCast.collider.gameObject.transform.position;
+				eB.transform.rotation = transform.rotation;
+				eB.SetActive (true);
 				_animator.SetTrigger (EncryptManager.getInstance().decode("EQgsOlFWDy0="));
 				SoundEffectHelper.Instance.Makesoundattackgunwall();
 				rayCast.collider.gameObject.SetActive (false);
@@ -158,9 +167,17 @@ public class BarrierScript : MonoBehaviour {
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs2")) {
 				_animator.SetTrigger (EncryptManager.getInstance().decode("EQgsOlFWDy0="));
+				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 1;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs3NV1T")) {
+				GameObject eB = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy ();
+				if (eB == null) {
+					return;
+				}
+				eB.transform.position = rayCast.collider.gameObject.transform.position;
+				eB.transform.rotation = transform.rotation;
+				eB.SetActive (true);
 				SoundEffectHelper.Instance.Makesoundattackgunwall();
 				_animator.SetTrigger (EncryptManager.getInstance().decode("EQgsOlFWDy0="));
 				rayCast.collider.gameObject.SetActive (false);
@@ -240,7 +257,6 @@ public class BarrierScript : MonoBehaviour {
 				// With the collider disabled, other physics queries stop hitting the dead barrier
 				// while its death plays.
 				gameObject.GetComponent<BoxCollider2D> ().enabled = false;
-				SoundEffectHelper.Instance.MakesoundExpbigbom ();
 				kt = 2;
 			}
 			// The 1.5 second delay keeps the object alive long enough for the death trigger to

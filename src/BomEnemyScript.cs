@@ -147,19 +147,19 @@ public class BomEnemyScript : MonoBehaviour
 
     void Attackdao()
     {
-        if (attackdao)
+        if (attackdao && !sttdie)
         {
             _animator.SetTrigger(EncryptManager.getInstance().decode("BA4tNVVZCiIK"));
-            // With the default numbullet of 5, setting the count to 4 allows one more bomb throw
-            // before Move lets the enemy walk again.
-            demNumBullet = 4;
+            // Setting the count one short of numbullet allows one more bomb throw before Move lets
+            // the enemy walk again.
+            demNumBullet = numbullet - 1;
         }
     }
 
     void Attack()
     {
         //bắn bom
-        if (isFire && demNumBullet < numbullet && !attackdao)
+        if (isFire && demNumBullet < numbullet && !attackdao && !sttdie)
         {
 
             attack = true;
@@ -290,8 +290,7 @@ public class BomEnemyScript : MonoBehaviour
 
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("ARs2"))
             {
-                // The hit object is left active, so this subtracts 5 on every frame it stays on an
-                // edge of the box.
+                rayCast.collider.gameObject.SetActive(false);
                 heathenemy = heathenemy - 5;
                 return;
             }
@@ -332,6 +331,7 @@ public class BomEnemyScript : MonoBehaviour
 
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("ARs2"))
             {
+                rayCast.collider.gameObject.SetActive(false);
                 heathenemy = heathenemy - 5;
                 return;
             }
@@ -373,6 +373,7 @@ public class BomEnemyScript : MonoBehaviour
 
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("ARs2"))
             {
+                rayCast.collider.gameObject.SetActive(false);
                 heathenemy = heathenemy - 5;
                 return;
             }
@@ -380,6 +381,7 @@ public class BomEnemyScript : MonoBehaviour
 
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("ARs3NV1T"))
             {
+                Instantiate(expbullet, rayCast.collider.gameObject.transform.position, Quaternion.identity);
                 rayCast.collider.gameObject.SetActive(false);
                 heathenemy = heathenemy - 2;
                 return;
@@ -413,6 +415,7 @@ public class BomEnemyScript : MonoBehaviour
 
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("ARs2"))
             {
+                rayCast.collider.gameObject.SetActive(false);
                 heathenemy = heathenemy - 5;
                 return;
             }
@@ -445,7 +448,7 @@ public class BomEnemyScript : MonoBehaviour
     {
         //set máu quái
 
-        if (heathenemy <= 0)
+        if (heathenemy <= 0 && !sttdie)
         {
 
             sttdie = true;

@@ -112,17 +112,17 @@ public class EnemyShort : MonoBehaviour {
 		}
 	}
 	void Attackdao() {
-		if (attackdao == true && GameCt.sttplayer == true) {
+		if (attackdao == true && GameCt.sttplayer == true && sttdie == false) {
 			_animator.SetTrigger (EncryptManager.getInstance ().decode ("BA4tNVVZCiIK"));
-			// This sets the shot count to 4, so with the default numbullet of 5 one ranged shot
-			// remains before walking resumes.
-			demNumBullet = 4;
+			// This sets the shot count one short of numbullet, so one ranged shot remains before
+			// walking resumes.
+			demNumBullet = numbullet - 1;
 		}
 	}
 	void Attack() {
 		// Fires at most once per timeRate window; demNumBullet only rises in SpawBullet, so the
 		// enemy keeps shooting until it reaches numbullet.
-		if (isFire == true && demNumBullet < numbullet && attackdao == false) {
+		if (isFire == true && demNumBullet < numbullet && attackdao == false && sttdie == false) {
 			attack = true;
 			if (numenemy == 1) {
 				_animator.SetTrigger (EncryptManager.getInstance ().decode ("BA4tNVVZ"));
@@ -367,7 +367,7 @@ public class EnemyShort : MonoBehaviour {
 				heathenemy = heathenemy - 1;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs2")) {
-				// The hit object is not deactivated here, so it can hit again next frame.
+				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 5;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3NV1T")) {
@@ -402,9 +402,15 @@ public class EnemyShort : MonoBehaviour {
 				heathenemy = heathenemy - 1;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs2")) {
+				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 5;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3NV1T")) {
+				GameObject go = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+				if (go == null) { return; }
+				go.transform.position = rayCast.collider.gameObject.transform.position;
+				go.transform.rotation = transform.rotation;
+				go.SetActive(true);
 				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 2;
 				return;
@@ -431,6 +437,7 @@ public class EnemyShort : MonoBehaviour {
 				heathenemy = heathenemy - 1;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs2")) {
+				rayCast.collider.gameObject.SetActive (false);
 				heathenemy = heathenemy - 5;
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3NV1T")) {
@@ -455,12 +462,12 @@ public class EnemyShort : MonoBehaviour {
 		}
 	}
 	void Checkheath() {
-		if (heathenemy <= 0) {
+		if (heathenemy <= 0 && sttdie == false) {
 			sttdie = true;
 			// The integer overload excludes the maximum, so die is 1 to 4.
 			die = Random.Range (1, 5);
-			// Update keeps calling this while health is 0 or below, so a death trigger is set each
-			// frame; removal is left to DelBox or the kill branches.
+			// One death trigger is set, on the frame health runs out; removal is left to DelBox or
+			// the kill branches.
 			if (die == 1) {
 				_animator.SetTrigger (EncryptManager.getInstance ().decode ("ARM8ZQ=="));
 			} if (die == 2) {

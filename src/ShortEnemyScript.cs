@@ -75,7 +75,7 @@ public class ShortEnemyScript : MonoBehaviour
                 {
                     if ((gameObject.transform.position.y - targetPosition.transform.position.y < 0.7f))
                     {
-                        if ((gameObject.transform.position.y - targetPosition.transform.position.y > -0.7f)&&(!stt))
+                        if ((gameObject.transform.position.y - targetPosition.transform.position.y > -0.7f)&&(!stt)&&(!sttdie))
                         {
                             attackdao = true;
                             // SetAnim fires only while stt is still false, so it must run before
@@ -238,8 +238,7 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs2")))
                 {
-                    // This tag leaves the hitting object active, so it can hit again on the
-                    // following frames.
+                    rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 5;
                     return;
                 }
@@ -282,6 +281,7 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs2")))
                 {
+                    rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 5;
                     return;
                 }
@@ -324,11 +324,18 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs2")))
                 {
+                    rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 5;
                     return;
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3NV1T")))
                 {
+                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+
+                    if (target == null) return;
+                    target.transform.position = rayCast.collider.gameObject.transform.position;
+                    target.transform.rotation = transform.rotation;
+                    target.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 2;
                     return;
@@ -359,6 +366,7 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs2")))
                 {
+                    rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 5;
                     return;
                 }
@@ -385,11 +393,11 @@ public class ShortEnemyScript : MonoBehaviour
 
     /// <summary>
     /// Random.Range with int arguments excludes the maximum, so die is 1 to 4 and picks one of four
-    /// death triggers. The roll repeats every frame while health stays at or below zero.
+    /// death triggers. The roll is made once, on the frame health runs out.
     /// </summary>
     void Checkheath()
     {
-        if (heathenemy <= 0)
+        if (heathenemy <= 0 && !sttdie)
         {
             sttdie = true;
             die = Random.Range(1, 5);

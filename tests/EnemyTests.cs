@@ -81,6 +81,10 @@ public class EnemyTests : GameTest
         Assert.True(soldier.sttdie);
         Assert.Contains(Anim(soldier).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
         Assert.Single(Active<Transform>(), t => t.name == "Boss(Clone)");
+        player.transform.position = soldier.transform.position + new Vector3(0.3f, 0, 0);
+        Host.Step(3);
+        Assert.DoesNotContain(Decode("BA4tNVVZCiIK"), Anim(soldier).triggers);
+        Assert.Single(Anim(soldier).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
 
         soldier.DelBox();
         Assert.Equal(0.17f, soldier.GetComponent<BoxCollider2D>().size.y, 3);
@@ -89,10 +93,10 @@ public class EnemyTests : GameTest
     }
 
     [Theory]
-    [InlineData("ARs3", 1, false)]
-    [InlineData("ARs3NV1T", 2, false)]
-    [InlineData("ARs2", 15, true)]
-    public void HitTagsCostTheirDamageAndShotsAreCountedOnceAndSwitchedOff(string tag, int damage, bool staysOn)
+    [InlineData("ARs3", 1)]
+    [InlineData("ARs3NV1T", 2)]
+    [InlineData("ARs2", 5)]
+    public void HitTagsCostTheirDamageAndShotsAreCountedOnceAndSwitchedOff(string tag, int damage)
     {
         Level();
         EnemyShort soldier = Scenes.Soldier(3, 0.1f);
@@ -101,7 +105,7 @@ public class EnemyTests : GameTest
         GameObject shot = Hit(soldier, tag, 0);
         Host.Step(3);
         Assert.Equal(20 - damage, soldier.heathenemy);
-        Assert.Equal(staysOn, shot.activeSelf);
+        Assert.False(shot.activeSelf);
     }
 
     [Fact]
@@ -217,8 +221,9 @@ public class EnemyTests : GameTest
         Assert.Equal(1, bomber.heathenemy);
         Assert.NotNull(GameObject.Find("Blast(Clone)"));
         Hit(bomber, "ARs3", 2);
-        Host.Step();
+        Host.Step(3);
         Assert.True(bomber.sttdie);
+        Assert.Single(Anim(bomber).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
         Host.Run(1.1f);
         Assert.False(bomber);
     }
@@ -320,7 +325,7 @@ public class EnemyTests : GameTest
 
         Host.Run(1.4f);
         Assert.Single(Active<Transform>(), t => t.name == "Pickup(Clone)");
-        Assert.Equal(2, Played(SoundEffectHelper.Instance.soundExpbigbom));
+        Assert.Equal(1, Played(SoundEffectHelper.Instance.soundExpbigbom));
         Assert.Single(Anim(barrier).triggers, t => t == Decode("ARM8"));
         Host.Run(0.2f);
         Assert.False(barrier);
