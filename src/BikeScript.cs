@@ -65,12 +65,12 @@ public class BikeScript : MonoBehaviour {
 				return;
 
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs3")) {
-				vacham = true;
 				// Health drops before the pool check, so a hit still counts when the pool is
-				// empty, but the shot stays active.
+				// empty; the shot is switched off either way.
 				heath = heath - 1;
 				GameObject eB = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy ();
 				if (eB == null) {
+					rayCast.collider.gameObject.SetActive (false);
 					return;
 				}
 				eB.transform.position = gameObject.transform.position;
@@ -81,7 +81,6 @@ public class BikeScript : MonoBehaviour {
 				return;
 			} else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("ARs3N1lb") ||
 				rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode("BxU0")) {
-				vacham = true;
 				// With the default health of 5, one of these hits alone destroys the bike. Only
 				// objects with the first tag are deactivated; objects with the bike's own tag
 				// stay.

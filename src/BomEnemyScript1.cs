@@ -74,7 +74,7 @@ public class BomEnemyScript1 : MonoBehaviour
 		if ((bool)rayCast)
 		{
 			// On this tag the bomb damages and is always removed, whatever its own tag. If a pool
-			// lookup below returns null, it is not removed.
+			// lookup below returns null, it is removed without an explosion.
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("NRY4LVNA"))
 			{
 				// While GameCt.hoisinh is true, no health is taken. The bomb still explodes and
@@ -92,12 +92,11 @@ public class BomEnemyScript1 : MonoBehaviour
 					if (mabom == 1)
 					{
 						GameObject pooledObjectExpBomEnemy = NewObjectPoolerScript.current.GetPooledObjectExpBomEnemy();
-						// An empty pool ends the method before the sound and the deactivation. The
-						// bomb then stays active and repeats this branch next frame. Because the
-						// damage above has already been applied, it is applied again on that
-						// frame.
+						// An empty pool ends the method before the sound, but the bomb is still
+						// deactivated, so the damage above is applied once.
 						if (pooledObjectExpBomEnemy == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						// The explosion takes the bomb's world position and rotation before being
@@ -111,6 +110,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomPlaneEnemy = NewObjectPoolerScript.current.GetPooledObjectExpBomPlaneEnemy();
 						if (pooledObjectExpBomPlaneEnemy == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomPlaneEnemy.transform.position = base.gameObject.transform.position;
@@ -122,6 +122,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTankEnemy = NewObjectPoolerScript.current.GetPooledObjectExpBomTankEnemy();
 						if (pooledObjectExpBomTankEnemy == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTankEnemy.transform.position = base.gameObject.transform.position;
@@ -133,6 +134,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTreeEnemy = NewObjectPoolerScript.current.GetPooledObjectExpBomTreeEnemy();
 						if (pooledObjectExpBomTreeEnemy == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTreeEnemy.transform.position = base.gameObject.transform.position;
@@ -343,6 +345,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomEnemy5 = NewObjectPoolerScript.current.GetPooledObjectExpBomEnemy();
 						if (pooledObjectExpBomEnemy5 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomEnemy5.transform.position = base.gameObject.transform.position;
@@ -354,6 +357,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomPlaneEnemy5 = NewObjectPoolerScript.current.GetPooledObjectExpBomPlaneEnemy();
 						if (pooledObjectExpBomPlaneEnemy5 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomPlaneEnemy5.transform.position = base.gameObject.transform.position;
@@ -365,6 +369,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTankEnemy5 = NewObjectPoolerScript.current.GetPooledObjectExpBomTankEnemy();
 						if (pooledObjectExpBomTankEnemy5 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTankEnemy5.transform.position = base.gameObject.transform.position;
@@ -376,6 +381,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTreeEnemy5 = NewObjectPoolerScript.current.GetPooledObjectExpBomTreeEnemy();
 						if (pooledObjectExpBomTreeEnemy5 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTreeEnemy5.transform.position = base.gameObject.transform.position;
@@ -564,15 +570,12 @@ public class BomEnemyScript1 : MonoBehaviour
 		{
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("NRY4LVNA"))
 			{
-				// On this ray the damaging branch requests the explosion sound here and again
-				// before removal, so MakesoundExpbom is called twice for one hit.
-				SoundEffectHelper.Instance.MakesoundExpbom();
 				if (!GameCt.hoisinh)
 				{
 					GameCt.heathplayer -= heathminus;
 				}
-				// The explosion still needs own tag "BxU0" or "BxU0OFdc". The sound calls around
-				// it do not.
+				// The explosion still needs own tag "BxU0" or "BxU0OFdc". The sound call after it
+				// does not.
 				if (base.gameObject.tag == EncryptManager.getInstance().decode("BxU0") || base.gameObject.tag == EncryptManager.getInstance().decode("BxU0OFdc"))
 				{
 					if (mabom == 1)
@@ -580,6 +583,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomEnemy9 = NewObjectPoolerScript.current.GetPooledObjectExpBomEnemy();
 						if (pooledObjectExpBomEnemy9 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomEnemy9.transform.position = base.gameObject.transform.position;
@@ -591,6 +595,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomPlaneEnemy9 = NewObjectPoolerScript.current.GetPooledObjectExpBomPlaneEnemy();
 						if (pooledObjectExpBomPlaneEnemy9 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomPlaneEnemy9.transform.position = base.gameObject.transform.position;
@@ -602,6 +607,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTankEnemy9 = NewObjectPoolerScript.current.GetPooledObjectExpBomTankEnemy();
 						if (pooledObjectExpBomTankEnemy9 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTankEnemy9.transform.position = base.gameObject.transform.position;
@@ -613,6 +619,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTreeEnemy9 = NewObjectPoolerScript.current.GetPooledObjectExpBomTreeEnemy();
 						if (pooledObjectExpBomTreeEnemy9 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTreeEnemy9.transform.position = base.gameObject.transform.position;
@@ -813,6 +820,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomEnemy13 = NewObjectPoolerScript.current.GetPooledObjectExpBomEnemy();
 						if (pooledObjectExpBomEnemy13 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomEnemy13.transform.position = base.gameObject.transform.position;
@@ -824,6 +832,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomPlaneEnemy13 = NewObjectPoolerScript.current.GetPooledObjectExpBomPlaneEnemy();
 						if (pooledObjectExpBomPlaneEnemy13 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomPlaneEnemy13.transform.position = base.gameObject.transform.position;
@@ -835,6 +844,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTankEnemy13 = NewObjectPoolerScript.current.GetPooledObjectExpBomTankEnemy();
 						if (pooledObjectExpBomTankEnemy13 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTankEnemy13.transform.position = base.gameObject.transform.position;
@@ -846,6 +856,7 @@ public class BomEnemyScript1 : MonoBehaviour
 						GameObject pooledObjectExpBomTreeEnemy13 = NewObjectPoolerScript.current.GetPooledObjectExpBomTreeEnemy();
 						if (pooledObjectExpBomTreeEnemy13 == null)
 						{
+							bomenemy.SetActive(false);
 							return;
 						}
 						pooledObjectExpBomTreeEnemy13.transform.position = base.gameObject.transform.position;

@@ -362,19 +362,19 @@ public class OlderManScript : MonoBehaviour
             thoat=true;
             return;
         }
-            rayCast1= Physics2D.Raycast(pointA,Vector2.up,distance1 , layerTrigger);
+            rayCast1= Physics2D.Raycast(pointA,Vector2.up,distance1 , layerTrigger1);
         if(rayCast1 && rayCast1.collider.gameObject.tag==EncryptManager.getInstance().decode("NRY4LVNA"))
         {
             thoat=true;
             return;
         }
-            rayCast1= Physics2D.Raycast(pointD,Vector2.left,distance, layerTrigger);
+            rayCast1= Physics2D.Raycast(pointD,Vector2.left,distance, layerTrigger1);
         if(rayCast1 && rayCast1.collider.gameObject.tag==EncryptManager.getInstance().decode("NRY4LVNA"))
         {
             thoat=true;
             return;
         }
-            rayCast1= Physics2D.Raycast(pointD,Vector2.down,distance1,layerTrigger);
+            rayCast1= Physics2D.Raycast(pointD,Vector2.down,distance1,layerTrigger1);
         if(rayCast1 && rayCast1.collider.gameObject.tag==EncryptManager.getInstance().decode("NRY4LVNA"))
         {
             thoat=true;

@@ -102,7 +102,7 @@ public class PlaneEnemyScript : MonoBehaviour
      {
          if (Time.time >timeFire1){
          timeFire=Time.time+timeRate1;
-        isFire=true;
+        isFire=false;
         demNumBullet=0;
         }
      }

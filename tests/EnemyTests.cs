@@ -285,14 +285,15 @@ public class EnemyTests : GameTest
         bike.bomexp = Prefab("BikeBlast");
         bike.layerTrigger = Scenes.Mask(Scenes.PlayerLayer, Scenes.ShotLayer);
         Scenes.On(go);
+        Host.Step();
+        Hit(bike, "ARs3", 0);
+        Host.Step();
+        Assert.Equal(4, bike.heath);
         Host.Run(3.5f);
         Assert.True(go.transform.position.x < 0);
         Assert.Equal(3, GameCt.heathplayer);
 
         Host.Run(1);
-        Hit(bike, "ARs3", 0);
-        Host.Step();
-        Assert.Equal(4, bike.heath);
         Hit(bike, "ARs3N1lb", 0);
         Host.Step();
         Assert.False(go.activeSelf);
@@ -379,6 +380,16 @@ public class EnemyTests : GameTest
         BomEnemyScript1 bomb = Bomb(player, 0.3f);
         Host.Step();
         Assert.Equal(5, GameCt.heathplayer);
+        Assert.False(bomb.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EnemyBombWithNoBurstFreeHurtsOnce()
+    {
+        GameObject player = Level(pool: 0);
+        BomEnemyScript1 bomb = Bomb(player, 0.3f);
+        Host.Step(3);
+        Assert.Equal(3, GameCt.heathplayer);
         Assert.False(bomb.gameObject.activeSelf);
     }
 
@@ -480,7 +491,10 @@ public class EnemyTests : GameTest
         Assert.InRange(maxX, 3.45f, 3.6f);
         Assert.InRange(minX, 2.4f, 2.55f);
 
-        Tagged(Decode("NRY4LVNA"), Scenes.PlayerLayer, captive.transform.position.x, captive.transform.position.y, 3);
+        // The player touches only its right side.
+        captive.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+        Bounds box = captive.GetComponent<BoxCollider2D>().bounds;
+        Tagged(Decode("NRY4LVNA"), Scenes.PlayerLayer, box.max.x, box.center.y);
         Host.Step(3);
         Assert.True(captive.thoat);
         Assert.Equal(1, Played(SoundEffectHelper.Instance.soundOlderman));
