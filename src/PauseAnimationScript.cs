@@ -121,8 +121,7 @@ public class PauseAnimationScript : MonoBehaviour
                 GameCt.kclinh=false;
             }
         }
-        // A left hit on another tag leaves kclinh as the right ray set it. Only a left miss clears
-        // it.
+        // A left hit on another tag, or a left miss, clears it.
         rayCast1= Physics2D.Raycast(pointA,Vector2.left,distance , layerTrigger1);
         Debug.DrawRay(pointA,Vector2.left*distance, Color.yellow);
         if(rayCast1){
@@ -130,7 +129,10 @@ public class PauseAnimationScript : MonoBehaviour
             {
                 GameCt.kclinh=true;
             }
-           
+            else
+            {
+                GameCt.kclinh=false;
+            }
         }
         else
         {

@@ -258,7 +258,7 @@ public class PlayerScript : MonoBehaviour
             _velocity.y += gravity * Time.deltaTime;
 
             // move
-            _controller.move(velocity * Time.deltaTime);
+            _controller.move(new Vector3(0, _velocity.y, 0) * Time.deltaTime);
 
             // grab our current _velocity to use as a base for all calculations
             _velocity = _controller.velocity;
@@ -424,14 +424,14 @@ public class PlayerScript : MonoBehaviour
     void Flip(float hozizontal)
     {
         // Flip only runs from FixedUpdate, while the joystick handler also sets localScale
-        // directly; both must agree on the sign for facingRight to stay correct.
+        // directly, so the sign is set from facingRight rather than inverted.
         if ((hozizontal > 0 && facingRight == false) ||
             (hozizontal < 0 && facingRight == true))
         {
             facingRight = !facingRight; // switch the way the player is labelled as facing
             var theScale = transform.localScale;
-            // multiply the player's x local scale by -1        
-            theScale.x *= -1;
+            // point the player's x local scale the way it faces
+            theScale.x = facingRight ? Mathf.Abs(theScale.x) : -Mathf.Abs(theScale.x);
             transform.localScale = theScale;
         }
     }

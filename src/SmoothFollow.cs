@@ -94,9 +94,6 @@ public class SmoothFollow : MonoBehaviour
                                 }
                                 
                                 transform.position=Vector3.SmoothDamp(transform.position, new Vector3(player.transform.position.x+1,tamcamy,transform.position.z), ref velocity, smoothTime);
-                                // tamcamy is reset to the player's own y after moving, so the next
-                                // frame compares against the player and not the offset target.
-                                tamcamy=player.transform.position.y;
                             }
                         }
                         
@@ -111,7 +108,7 @@ public class SmoothFollow : MonoBehaviour
                             // climb.
                             transform.position=Vector3.SmoothDamp(transform.position, new Vector3(player.transform.position.x+1,GameCt.vitriketthuclen.y+2,transform.position.z), ref velocity, smoothTime);
                             
-                            tamcamy=GameCt.vitriketthuclen.y;
+                            tamcamy=GameCt.vitriketthuclen.y+2;
                             GameCt.tangxy=false;
                             GameCt.kttangxy=false;
                             
@@ -134,7 +131,6 @@ public class SmoothFollow : MonoBehaviour
                             {
                                 tamcamy=player.transform.position.y + camkt;
                                 transform.position=Vector3.SmoothDamp(transform.position, new Vector3(player.transform.position.x+1,tamcamy,transform.position.z), ref velocity, smoothTime);
-                                tamcamy=player.transform.position.y;
                             }
                         }
                         
@@ -153,7 +149,6 @@ public class SmoothFollow : MonoBehaviour
                                 {
                                     tamcamy=player.transform.position.y + camkt;
                                     transform.position=Vector3.SmoothDamp(transform.position, new Vector3(player.transform.position.x+1,tamcamy,transform.position.z), ref velocity, smoothTime);
-                                    tamcamy=player.transform.position.y;
                                 } 
                             }
                             

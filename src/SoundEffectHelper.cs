@@ -50,9 +50,8 @@ public class SoundEffectHelper : MonoBehaviour
 		stateSound=PlayerPrefs.GetInt(GameCt.strSound);
 	}
 	void Start () {
-		// Start forces sound on for one frame, but Update reads the stored setting again on the
-		// next frame.
-		stateSound=1;
+		// Start reads the stored setting too, so a sound asked for in the first frame obeys it.
+		stateSound=PlayerPrefs.GetInt(GameCt.strSound);
 	}
 	
 	// Update is called once per frame

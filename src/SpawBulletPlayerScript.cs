@@ -441,9 +441,8 @@ public class SpawBulletPlayerScript : MonoBehaviour {
 			
 			GameCt.numbom--;
 			GameCt.stbom=false;
-			// The throw direction follows the sign of the player's x scale. A scale between 0 and
-			// 1 meets both tests, and the two forces cancel sideways.
-			if(rambo.transform.localScale.x<1)
+			// The throw direction follows the sign of the player's x scale.
+			if(rambo.transform.localScale.x<0)
 			{
 				bombPooled.GetComponent<Rigidbody2D>().AddForce(new Vector2(- 110 , 230 ));
 			}

@@ -66,7 +66,8 @@ public class PlayerTests : GameTest
         Assert.True(body.GetBool(Decode("FhI8MUI=")));
         Assert.Equal(0.3f, player.GetComponent<BoxCollider2D>().size.y, 3);
 
-        for (int i = 0; i < 2; i++) { EasyJoystick.RaiseMove(new Vector2(-1, 0)); Host.Step(); }
+        EasyJoystick.RaiseMove(new Vector2(-1, 0));
+        Host.Step();
         Assert.Equal(-1, player.transform.localScale.x);
         EasyJoystick.RaiseMoveEnd();
         Assert.Equal(0.7f, player.GetComponent<BoxCollider2D>().size.y, 3);
@@ -293,6 +294,7 @@ public class PlayerTests : GameTest
         player.transform.position = new Vector3(21, 0.1f, 0);
         for (int i = 0; i < 60; i++) { player.transform.position += new Vector3(0.05f, 0, 0); Host.Step(); }
         Assert.True(camera.transform.position.y < climbed - 1, "camera y " + camera.transform.position.y);
+        Assert.Equal(player.transform.position.y + 2, camera.transform.position.y, 1);
 
         GameCt.dung = true;
         GameCt.tangcam = true;
