@@ -9,7 +9,7 @@ public class DeleteObj : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// This runs every frame while the object is active, so a new Invoke is queued each frame;
-		// the first one to fire deactivates the object.
+		// the first one to fire deactivates the object and cancels the rest.
 		if (gameObject.tag == EncryptManager.getInstance ().decode ("EhstMUQ=") && gameObject.activeInHierarchy) {
 			Invoke (EncryptManager.getInstance ().decode ("IR8qIERdFyQEFzw="), 0.5f);			
 		}
@@ -28,6 +28,7 @@ public class DeleteObj : MonoBehaviour {
 	}
 
 	void Destroygame() {
+		CancelInvoke ();
 		gameObject.SetActive (false);
 	}
 }

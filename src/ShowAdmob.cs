@@ -33,8 +33,8 @@ public class ShowAdmob : MonoBehaviour
 	void Awake()
 	{
 		// A second copy, e.g. from reloading the scene, destroys itself so only one instance holds
-		// the ad objects.
-		if (mInstance)
+		// the ad objects. The lazy lookup may already have stored this copy.
+		if (mInstance && mInstance != this)
 			Destroy(gameObject);
 		else
 		{
@@ -59,7 +59,7 @@ public class ShowAdmob : MonoBehaviour
 	{
 		bannerView = new GoogleMobileAds.Api.BannerView(adUnitID, GoogleMobileAds.Api.AdSize.SmartBanner, GoogleMobileAds.Api.AdPosition.Top);
 
-		bannerView.OnAdClosed += HandleAdLoaded;
+		bannerView.OnAdLoaded += HandleAdLoaded;
 		bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
 
 		// Create an empty ad request.
@@ -70,7 +70,9 @@ public class ShowAdmob : MonoBehaviour
 	}
 	public  void RequestInterstitial()
 	{
-		// Initialize an InterstitialAd.
+		// Initialize an InterstitialAd, releasing the one it replaces.
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new GoogleMobileAds.Api.InterstitialAd(interUnitID);
 
 		interstitial.OnAdLoaded += HandleInterstitialLoaded;
@@ -107,12 +109,12 @@ public class ShowAdmob : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Replaces interstitial with a fresh request, then calls Show on that new object.
+	/// Shows the loaded interstitial; the next one is requested 40 s later.
 	/// </summary>
 	public void ShowInter()
 	{
-		RequestInterstitial();
 		interstitial.Show();
+		StartCoroutine(DelayRequest());
 
 	}
 

@@ -34,9 +34,6 @@ namespace GoogleMobileAds.Api
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-#pragma warning disable CS0067 // no one closes an ad here
-        public event EventHandler<EventArgs> OnAdClosed;
-#pragma warning restore CS0067
 
         public void LoadAd(AdRequest request)
         {

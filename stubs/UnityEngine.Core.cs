@@ -249,6 +249,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
 
+        public void CancelInvoke() => Host.invokes.RemoveAll(c => c.owner == this);
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var c = new Coroutine { owner = this, routine = routine };

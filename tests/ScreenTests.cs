@@ -80,6 +80,23 @@ public class ScreenTests : GameTest
         Assert.Same(first, ShowAdmob.Instance);
     }
 
+    class EarlyCaller : MonoBehaviour
+    {
+        void Awake() => Assert.NotNull(ShowAdmob.Instance);
+    }
+
+    [Fact]
+    public void AdHolderReachedBeforeItsAwakeStays()
+    {
+        GameObject go = Scenes.Thing("Ads", 0, 0);
+        go.AddComponent<EarlyCaller>();
+        ShowAdmob ads = go.AddComponent<ShowAdmob>();
+        Scenes.On(go);
+        Host.Step();
+        Assert.True(ads);
+        Assert.Same(ads, ShowAdmob.Instance);
+    }
+
     static GameObject With<T>(float x, string tag = "Untagged") where T : MonoBehaviour, new()
     {
         GameObject go = Scenes.Thing(typeof(T).Name, x, 0, 0.2f, 0.2f, 0, tag);
@@ -107,6 +124,10 @@ public class ScreenTests : GameTest
         Assert.Equal((false, true), (mid.activeSelf, slow.activeSelf));
         Host.Run(1);
         Assert.False(slow.activeSelf);
+        // Taken again from the pool, it gets its full time.
+        slow.SetActive(true);
+        Host.Run(1);
+        Assert.True(slow.activeSelf);
 
         GameObject removable = With<DeleteScript>(0), explosion = With<DestroyExpScript>(0);
         removable.GetComponent<DeleteScript>().DeleteOb();
