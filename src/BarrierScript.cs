@@ -197,7 +197,7 @@ public class BarrierScript : MonoBehaviour {
 
 		if (heathenemy <= 0) {
 			// kt changes from 1 to 2 after the first pass, so the pickup, the optional bomno and
-			// the sounds happen once, even though this runs every frame while health stays at or
+			// the sound happen once, even though this runs every frame while health stays at or
 			// below zero.
 			if (kt == 1) {
 				sttdie = true;
