@@ -27,6 +27,8 @@ public class EnemyTests : GameTest
 
     static readonly string[] DeathTriggers = { "ARM8ZQ==", "ARM8Zg==", "ARM8Zw==", "ARM8YA==" };
 
+    static bool IsDeath(string trigger) => DeathTriggers.Any(d => Decode(d) == trigger);
+
     [Fact]
     public void SoldierWaitsUntilSeenThenFiresWalksAndKnives()
     {
@@ -79,12 +81,12 @@ public class EnemyTests : GameTest
         weapons.SpawBullet();
         Host.Run(0.5f);
         Assert.True(soldier.sttdie);
-        Assert.Contains(Anim(soldier).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
+        Assert.Contains(Anim(soldier).triggers, IsDeath);
         Assert.Single(Active<Transform>(), t => t.name == "Boss(Clone)");
         player.transform.position = soldier.transform.position + new Vector3(0.3f, 0, 0);
         Host.Step(3);
         Assert.DoesNotContain(Decode("BA4tNVVZCiIK"), Anim(soldier).triggers);
-        Assert.Single(Anim(soldier).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
+        Assert.Single(Anim(soldier).triggers, IsDeath);
 
         soldier.DelBox();
         Assert.Equal(0.17f, soldier.GetComponent<BoxCollider2D>().size.y, 3);
@@ -154,7 +156,7 @@ public class EnemyTests : GameTest
         Hit(knifer, "ARs3", 2);
         Host.Step();
         Assert.True(knifer.sttdie);
-        Assert.Contains(Anim(knifer).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
+        Assert.Contains(Anim(knifer).triggers, IsDeath);
     }
 
     [Fact]
@@ -223,7 +225,7 @@ public class EnemyTests : GameTest
         Hit(bomber, "ARs3", 2);
         Host.Step(3);
         Assert.True(bomber.sttdie);
-        Assert.Single(Anim(bomber).triggers, t => DeathTriggers.Any(d => Decode(d) == t));
+        Assert.Single(Anim(bomber).triggers, IsDeath);
         Host.Run(1.1f);
         Assert.False(bomber);
     }
