@@ -33,14 +33,14 @@ public class PlayerScript : MonoBehaviour
     bool facingRight;
     //để check các con trò chơi
     bool bom = false;
-    bool sheet;
+    bool crouch;
     bool sight;
     bool aka;
 
     public GameObject water;
     public GameObject bulletplayer;
     public GameObject posBullet;
-    float hozizontal;
+    float horizontal;
 
     [SerializeField]
     private bool airControl;
@@ -151,14 +151,14 @@ public class PlayerScript : MonoBehaviour
         {
             if (GameCt.sttplayer)
             {
-                HandleMovement(hozizontal);
-                Flip(hozizontal);
+                HandleMovement(horizontal);
+                Flip(horizontal);
                 HandleAttacks();
                 HandleLayer();
                 HandleBoms();
                 HandleJump();
                 HandleSights();
-                HandleSheets();
+                HandleCrouch();
                 ResetValue();
                 CheckBullet();
                 CheckItem();
@@ -166,7 +166,7 @@ public class PlayerScript : MonoBehaviour
             else
             {
                 // When dead, movement still runs so the body keeps falling under gravity.
-                HandleMovement(hozizontal);
+                HandleMovement(horizontal);
             }
         }
 
@@ -203,7 +203,7 @@ public class PlayerScript : MonoBehaviour
     }
 
     //xử lí chuyển động 
-    void HandleMovement(float hozizontal)
+    void HandleMovement(float horizontal)
     {
         //dùng trạng thái của nhân vật 
         if (GameCt.sttplayer)
@@ -211,29 +211,29 @@ public class PlayerScript : MonoBehaviour
             // Movement is allowed when inside the camera bounds, or when outside on the left but
             // not pushing further left; the third test compares against leftcam, not rightcam.
             if ((this.gameObject.transform.position.x > GameCt.leftcam && this.gameObject.transform.position.x < GameCt.rightcam) ||
-                (this.gameObject.transform.position.x < GameCt.leftcam && hozizontal >= 0) ||
-                (this.gameObject.transform.position.x > GameCt.leftcam && hozizontal <= 0))
+                (this.gameObject.transform.position.x < GameCt.leftcam && horizontal >= 0) ||
+                (this.gameObject.transform.position.x > GameCt.leftcam && horizontal <= 0))
             {
-                if (sheet)
+                if (crouch)
                 {
                     // Crouched speed is 0.5 against 2 standing; the runSpeed field value from the
                     // Inspector is overwritten every step.
                     runSpeed = 0.5f;
                     //set giá trị 
-                    animHand.SetFloat(EncryptManager.getInstance().decode("FhI8MUJBHiYAHg=="), Mathf.Abs(hozizontal));
+                    animHand.SetFloat(EncryptManager.getInstance().decode("FhI8MUJBHiYAHg=="), Mathf.Abs(horizontal));
                 }
                 else
                 {
                     runSpeed = 2;
-                    animBody.SetFloat(EncryptManager.getInstance().decode("Fgo8MVI="), Mathf.Abs(hozizontal));
-                    animHand.SetFloat(EncryptManager.getInstance().decode("Fgo8MVI="), Mathf.Abs(hozizontal));
+                    animBody.SetFloat(EncryptManager.getInstance().decode("Fgo8MVI="), Mathf.Abs(horizontal));
+                    animHand.SetFloat(EncryptManager.getInstance().decode("Fgo8MVI="), Mathf.Abs(horizontal));
                 }
 
                 // apply horizontal speed smoothing it. dont really do this with Lerp. Use SmoothDamp or something that provides more control
                 var smoothedMovementFactor = _controller.isGrounded ? groundDamping : inAirDamping; // how fast do we change direction?
                 // Lerp factor is deltaTime times damping, e.g. 0.02 * 20 = 0.4 of the gap closed
                 // per step on the ground versus 0.1 in the air.
-                _velocity.x = Mathf.Lerp(_velocity.x, hozizontal * runSpeed, Time.deltaTime * smoothedMovementFactor);
+                _velocity.x = Mathf.Lerp(_velocity.x, horizontal * runSpeed, Time.deltaTime * smoothedMovementFactor);
 
                 // apply gravity before moving
                 if (_controller.isGrounded && GameCt.jump)
@@ -314,15 +314,15 @@ public class PlayerScript : MonoBehaviour
     //xử lí trạng thái ngắm bắn
     void HandleSights()
     {
-        // The inner sheet test can never be true because the outer check already requires !sheet;
+        // The inner crouch test can never be true because the outer check already requires !crouch;
         // aiming is simply cleared while crouched.
-        if (!sheet)
+        if (!crouch)
         {
             if (sight)
             {
                 animBody.SetBool(EncryptManager.getInstance().decode("FhM+PEI="), true);
                 //xử lý thêm cho trạng thái ngồi
-                if (sheet)
+                if (crouch)
                 {
                     animBody.SetBool(EncryptManager.getInstance().decode("FhM+PEI="), false);
                 }
@@ -337,9 +337,9 @@ public class PlayerScript : MonoBehaviour
     }
 
     //xử lí trạng thái nằm
-    void HandleSheets()
+    void HandleCrouch()
     {
-        if (sheet)
+        if (crouch)
         {
             animBody.SetBool(EncryptManager.getInstance().decode("FhI8MUI="), true);
         }
@@ -421,12 +421,12 @@ public class PlayerScript : MonoBehaviour
         }
     }
 
-    void Flip(float hozizontal)
+    void Flip(float horizontal)
     {
         // Flip only runs from FixedUpdate, while the joystick handler also sets localScale
         // directly, so the sign is set from facingRight rather than inverted.
-        if ((hozizontal > 0 && facingRight == false) ||
-            (hozizontal < 0 && facingRight == true))
+        if ((horizontal > 0 && facingRight == false) ||
+            (horizontal < 0 && facingRight == true))
         {
             facingRight = !facingRight; // switch the way the player is labelled as facing
             var theScale = transform.localScale;
@@ -485,10 +485,10 @@ public class PlayerScript : MonoBehaviour
         float widthdistance = Vector2.Distance(va4, va3);
 
         //phải
-        float heathdistance = Vector2.Distance(va4, va2);
+        float heightdistance = Vector2.Distance(va4, va2);
 
         //chiều sang trái
-        rayCast = Physics2D.Raycast(va1, Vector2.right, widthdistance, (int)layerTrigger);
+        rayCast = Physics2D.Raycast(va1, Vector2.right, widthdistance, layerTrigger);
         //---------------------------------------------------//
 
         //xử lí kiếm item ăn 
@@ -584,20 +584,20 @@ public class PlayerScript : MonoBehaviour
 
                 //tạo nước
                 Vector3 vtnuoc = new Vector3(this.transform.position.x, this.transform.position.y - 0.5f, this.transform.position.z);
-                GameObject bullets = NewObjectPoolerScript.current.GetPooledObjectWater();
+                GameObject waterPooled = NewObjectPoolerScript.current.GetPooledObjectWater();
                 // If the pool has no free water object the method returns early and skips the
                 // remaining rays this step.
-                if (bullets == null) return;
-                bullets.transform.position = vtnuoc;
-                bullets.transform.rotation = this.transform.rotation;
-                bullets.SetActive(true);
+                if (waterPooled == null) return;
+                waterPooled.transform.position = vtnuoc;
+                waterPooled.transform.rotation = this.transform.rotation;
+                waterPooled.SetActive(true);
             }
 
 
         }
 
         //chiều lên
-        rayCast = Physics2D.Raycast(va1, Vector2.up, heathdistance, (int)layerTrigger);
+        rayCast = Physics2D.Raycast(va1, Vector2.up, heightdistance, layerTrigger);
         if (rayCast)
         {
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("DA48OVdZDw=="))
@@ -681,11 +681,11 @@ public class PlayerScript : MonoBehaviour
 
                 //tạo hiệu ứng nước
                 Vector3 vtnuoc = new Vector3(this.transform.position.x, this.transform.position.y - 0.5f, this.transform.position.z);
-                GameObject bullets = NewObjectPoolerScript.current.GetPooledObjectWater();
-                if (bullets == null) return;
-                bullets.transform.position = vtnuoc;
-                bullets.transform.rotation = this.transform.rotation;
-                bullets.SetActive(true);
+                GameObject waterPooled = NewObjectPoolerScript.current.GetPooledObjectWater();
+                if (waterPooled == null) return;
+                waterPooled.transform.position = vtnuoc;
+                waterPooled.transform.rotation = this.transform.rotation;
+                waterPooled.SetActive(true);
 
 
             }
@@ -695,7 +695,7 @@ public class PlayerScript : MonoBehaviour
         }
 
         //chiều bên phải
-        rayCast = Physics2D.Raycast(va4, Vector2.left, widthdistance, (int)layerTrigger);
+        rayCast = Physics2D.Raycast(va4, Vector2.left, widthdistance, layerTrigger);
         if (rayCast)
         {
             // This ray does not set attackak in the first branch, unlike the other rays, but sets
@@ -770,11 +770,11 @@ public class PlayerScript : MonoBehaviour
                 GameCt.loaichet = 4;
                 //tạo hiệu ứng nước
                 Vector3 vtnuoc = new Vector3(this.transform.position.x, this.transform.position.y - 0.5f, this.transform.position.z);
-                GameObject bullets = NewObjectPoolerScript.current.GetPooledObjectWater();
-                if (bullets == null) return;
-                bullets.transform.position = vtnuoc;
-                bullets.transform.rotation = this.transform.rotation;
-                bullets.SetActive(true);
+                GameObject waterPooled = NewObjectPoolerScript.current.GetPooledObjectWater();
+                if (waterPooled == null) return;
+                waterPooled.transform.position = vtnuoc;
+                waterPooled.transform.rotation = this.transform.rotation;
+                waterPooled.SetActive(true);
 
             }
             else
@@ -790,7 +790,7 @@ public class PlayerScript : MonoBehaviour
         }
 
         //chiều dưới
-        rayCast = Physics2D.Raycast(va4, Vector2.down, heathdistance, (int)layerTrigger);
+        rayCast = Physics2D.Raycast(va4, Vector2.down, heightdistance, layerTrigger);
         if (rayCast)
         {
             if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("DA48OVdZDw=="))
@@ -862,11 +862,11 @@ public class PlayerScript : MonoBehaviour
                 GameCt.loaichet = 4;
                 //tạo nước
                 Vector3 vtnuoc = new Vector3(this.transform.position.x, this.transform.position.y - 0.5f, this.transform.position.z);
-                GameObject bullets = NewObjectPoolerScript.current.GetPooledObjectWater();
-                if (bullets == null) return;
-                bullets.transform.position = vtnuoc;
-                bullets.transform.rotation = this.transform.rotation;
-                bullets.SetActive(true);
+                GameObject waterPooled = NewObjectPoolerScript.current.GetPooledObjectWater();
+                if (waterPooled == null) return;
+                waterPooled.transform.position = vtnuoc;
+                waterPooled.transform.rotation = this.transform.rotation;
+                waterPooled.SetActive(true);
 
             }
             else if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("BBggJ0U="))
@@ -939,9 +939,9 @@ public class PlayerScript : MonoBehaviour
                 if (0 < joyPositionAxis && joyPositionAxis < 22.5)
                 {
                     sight = true;
-                    sheet = false;
+                    crouch = false;
                     EditBox();
-                    hozizontal = 0;
+                    horizontal = 0;
                     // Setting localScale here bypasses Flip, so facingRight is not updated.
                     transform.localScale = new Vector3(1, 1, 1);
                 }
@@ -950,8 +950,8 @@ public class PlayerScript : MonoBehaviour
                 if (22.5 < joyPositionAxis && joyPositionAxis < 67.5)
                 {
                     sight = true;
-                    hozizontal = 1;
-                    sheet = false;
+                    horizontal = 1;
+                    crouch = false;
                     EditBox();
                     transform.localScale = new Vector3(1, 1, 1);
                 }
@@ -959,8 +959,8 @@ public class PlayerScript : MonoBehaviour
                 if (67.5 < joyPositionAxis && joyPositionAxis < 112.5)
                 {
                     sight = false;
-                    hozizontal = 1;
-                    sheet = false;
+                    horizontal = 1;
+                    crouch = false;
                     EditBox();
                     transform.localScale = new Vector3(1, 1, 1);
                 }
@@ -968,24 +968,24 @@ public class PlayerScript : MonoBehaviour
                 if (112.5 < joyPositionAxis && joyPositionAxis < 157.5)
                 {
                     sight = false;
-                    sheet = true;
+                    crouch = true;
                     EditBox();
-                    hozizontal = 1;
+                    horizontal = 1;
                     transform.localScale = new Vector3(1, 1, 1);
                 }
                 if (157.5 < joyPositionAxis && joyPositionAxis < 180)
                 {
                     sight = false;
-                    sheet = true;
+                    crouch = true;
                     EditBox();
-                    hozizontal = 0;
+                    horizontal = 0;
                     transform.localScale = new Vector3(1, 1, 1);
                 }
                 if (-180 < joyPositionAxis && joyPositionAxis < -157.5)
                 {
-                    hozizontal = 0;
+                    horizontal = 0;
                     sight = false;
-                    sheet = true;
+                    crouch = true;
                     EditBox();
                     transform.localScale = new Vector3(-1, 1, 1);
                 }
@@ -993,34 +993,34 @@ public class PlayerScript : MonoBehaviour
                 // sector.
                 if (-157.5 < joyPositionAxis && joyPositionAxis < -112.5)
                 {
-                    sheet = true;
+                    crouch = true;
                     EditBox();
-                    hozizontal = -1;
+                    horizontal = -1;
                     transform.localScale = new Vector3(-1, 1, 1);
                 }
                 if (-112.5 < joyPositionAxis && joyPositionAxis < -67.5)
                 {
                     sight = false;
-                    sheet = false;
+                    crouch = false;
                     EditBox();
-                    hozizontal = -1;
+                    horizontal = -1;
                     transform.localScale = new Vector3(-1, 1, 1);
                 }
 
                 if (-67.5 < joyPositionAxis && joyPositionAxis < -22.5)
                 {
                     sight = true;
-                    sheet = false;
+                    crouch = false;
                     EditBox();
-                    hozizontal = -1;
+                    horizontal = -1;
                     transform.localScale = new Vector3(-1, 1, 1);
                 }
                 if (-22.5 < joyPositionAxis && joyPositionAxis < 0)
                 {
                     sight = true;
-                    sheet = false;
+                    crouch = false;
                     EditBox();
-                    hozizontal = 0;
+                    horizontal = 0;
                     transform.localScale = new Vector3(-1, 1, 1);
                 }
             }
@@ -1035,7 +1035,7 @@ public class PlayerScript : MonoBehaviour
     {
         // Crouching shrinks the box to 0.3 high and lowers its centre to -0.45, keeping the bottom
         // edge at -0.6 as when standing.
-        if (!sheet)
+        if (!crouch)
         {
             GetComponent<BoxCollider2D>().offset = new Vector2(-0.05f, -0.25f);
             GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.7f);
@@ -1056,8 +1056,8 @@ public class PlayerScript : MonoBehaviour
         {
             // Releasing the joystick always stands the player up and stops aiming and horizontal
             // input.
-            hozizontal = 0;
-            sheet = false;
+            horizontal = 0;
+            crouch = false;
             EditBox();
 
             sight = false;
