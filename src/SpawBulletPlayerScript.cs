@@ -15,7 +15,7 @@ public class SpawBulletPlayerScript : MonoBehaviour {
 		
 	}
 		/// <summary>
-		/// The shotgun shot is aimed by where posBullet sits relative to the player's collider: 1
+		/// The pistol shot is aimed by where posBullet sits relative to the player's collider: 1
 		/// right, 2 left, 3 up, 4 down.
 		/// </summary>
 		public void SpawBullet()
@@ -186,7 +186,7 @@ public class SpawBulletPlayerScript : MonoBehaviour {
 				}
 				bulletPooled.transform.position= posBullet.transform.position;
 				bulletPooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,90f));
-				// Rifle bullets are drawn at 0.7 scale, while shotgun bullets use full scale.
+				// Rifle bullets are drawn at 0.7 scale, while pistol bullets use full scale.
 				bulletPooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
 				bulletPooled.SetActive(true);
 				GameObject lightPooled= NewObjectPoolerScript.current.GetPooledObjectLightAka();
@@ -305,53 +305,53 @@ public class SpawBulletPlayerScript : MonoBehaviour {
 			SoundEffectHelper.Instance.MakesoundAttackCoi();
 			if(GameCt.huong==3)
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
-				if(knifePooled==null)
+				GameObject coiPooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
+				if(coiPooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,90f));
-				knifePooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
-				knifePooled.SetActive(true);
+				coiPooled.transform.position= posBullet.transform.position;
+				coiPooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,90f));
+				coiPooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
+				coiPooled.SetActive(true);
 			}
 			else if(GameCt.huong==4)
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
-				if(knifePooled==null)
+				GameObject coiPooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
+				if(coiPooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,-90f));
-				knifePooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
+				coiPooled.transform.position= posBullet.transform.position;
+				coiPooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,-90f));
+				coiPooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
 				
-				knifePooled.SetActive(true);
+				coiPooled.SetActive(true);
 			}
 			else if(GameCt.huong==2)
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
-				if(knifePooled==null)
+				GameObject coiPooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
+				if(coiPooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,180f));
-				knifePooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
+				coiPooled.transform.position= posBullet.transform.position;
+				coiPooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,180f));
+				coiPooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
 				
-				knifePooled.SetActive(true);
+				coiPooled.SetActive(true);
 			}
 			else
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
-				if(knifePooled==null)
+				GameObject coiPooled= NewObjectPoolerScript.current.GetPooledObjectCoi();
+				if(coiPooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,0f));
-				knifePooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
-				knifePooled.SetActive(true);
+				coiPooled.transform.position= posBullet.transform.position;
+				coiPooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,0f));
+				coiPooled.transform.localScale= new Vector3(0.7f,0.7f,0.7f);
+				coiPooled.SetActive(true);
 			}
 		}
 		else
@@ -359,58 +359,58 @@ public class SpawBulletPlayerScript : MonoBehaviour {
 			SoundEffectHelper.Instance.MakesoundAttackCoi();
 			if(GameCt.huong==3)
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
-				if(knifePooled==null)
+				GameObject firePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
+				if(firePooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,90f));
-				knifePooled.SetActive(true);
+				firePooled.transform.position= posBullet.transform.position;
+				firePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,90f));
+				firePooled.SetActive(true);
 				// Only the latest flame is kept in dong, so rapid fire can leave earlier flames
 				// for their own pool handling.
-				dong=knifePooled;
+				dong=firePooled;
 				// After half a second, the invoked method turns the flame in dong off.
 				Invoke(EncryptManager.getInstance().decode("IR8qIERdFyQEFzw="),0.5f);
 				
 			}
 			else if(GameCt.huong==4)
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
-				if(knifePooled==null)
+				GameObject firePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
+				if(firePooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,-90f));
-				knifePooled.SetActive(true);
-				dong=knifePooled;
+				firePooled.transform.position= posBullet.transform.position;
+				firePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,-90f));
+				firePooled.SetActive(true);
+				dong=firePooled;
 				Invoke(EncryptManager.getInstance().decode("IR8qIERdFyQEFzw="),0.5f);
 			}
 			else if(GameCt.huong==2)
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
-				if(knifePooled==null)
+				GameObject firePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
+				if(firePooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,180f));
-				knifePooled.SetActive(true);
-				dong=knifePooled;
+				firePooled.transform.position= posBullet.transform.position;
+				firePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,180f));
+				firePooled.SetActive(true);
+				dong=firePooled;
 				Invoke(EncryptManager.getInstance().decode("IR8qIERdFyQEFzw="),0.5f);
 			}
 			else
 			{
-				GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
-				if(knifePooled==null)
+				GameObject firePooled= NewObjectPoolerScript.current.GetPooledObjectFire();
+				if(firePooled==null)
 				{
 					return;
 				}
-				knifePooled.transform.position= posBullet.transform.position;
-				knifePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,0f));
-				knifePooled.SetActive(true);
-				dong=knifePooled;
+				firePooled.transform.position= posBullet.transform.position;
+				firePooled.transform.rotation= Quaternion.Euler(new Vector3(0f,0f,0f));
+				firePooled.SetActive(true);
+				dong=firePooled;
 				Invoke(EncryptManager.getInstance().decode("IR8qIERdFyQEFzw="),0.5f);
 			}
 		}
@@ -457,14 +457,14 @@ public class SpawBulletPlayerScript : MonoBehaviour {
 
 	public void SpawBulletDao()
 	{
-		GameObject bulletPooled= NewObjectPoolerScript.current.GetPooledObjectKnife();
-		if(bulletPooled==null)
+		GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectKnife();
+		if(knifePooled==null)
 		{
 			return;
 		}
-		bulletPooled.transform.position= posBullet.transform.position;
-		bulletPooled.transform.rotation= transform.rotation;
-		bulletPooled.SetActive(true);
+		knifePooled.transform.position= posBullet.transform.position;
+		knifePooled.transform.rotation= transform.rotation;
+		knifePooled.SetActive(true);
 		SoundEffectHelper.Instance.Makesoundattackchao();
 		
 	}

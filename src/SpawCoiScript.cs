@@ -14,15 +14,15 @@ public class SpawCoiScript : MonoBehaviour {
 
 		Instantiate(khoi,posBullet.transform.position,Quaternion.identity);								
 						
-						GameObject knifePooled= NewObjectPoolerScript.current.GetPooledObjectCoiEnemy();
-						if(knifePooled==null)
+						GameObject coiPooled= NewObjectPoolerScript.current.GetPooledObjectCoiEnemy();
+						if(coiPooled==null)
 						{
 							return;
 						}
-						knifePooled.transform.position= posBullet.transform.position;
-						knifePooled.transform.rotation= Quaternion.identity;
+						coiPooled.transform.position= posBullet.transform.position;
+						coiPooled.transform.rotation= Quaternion.identity;
 						
-						knifePooled.SetActive(true);
+						coiPooled.SetActive(true);
 		
 	}
 	
