@@ -256,20 +256,17 @@ public class BomEnemyScript : MonoBehaviour
     void CheckLife()
     {
 
-        Bounds bounds;
-
-        bounds = GetComponent<BoxCollider2D>().bounds;
+        Bounds bounds = GetComponent<BoxCollider2D>().bounds;
 
         Vector2 p1 = new Vector2(bounds.min.x, bounds.min.y);
         Vector2 p2 = new Vector2(bounds.max.x, bounds.min.y);
         Vector2 p3 = new Vector2(bounds.min.x, bounds.max.y);
         Vector2 p4 = new Vector2(bounds.max.x, bounds.max.y);
-        float heightRaycast = Vector2.Distance(p4, p3);
-        float widthRaycast = Vector2.Distance(p4, p2);
-        // The four rays run along the collider's edges. heightRaycast is the distance p3 to p4,
-        // which is the box width, and widthRaycast is the box height, so each ray spans exactly
-        // the edge it follows.
-        rayCast = Physics2D.Raycast(p1, Vector2.right, heightRaycast, layerTrigger);
+        float widthRaycast = Vector2.Distance(p4, p3);
+        float heightRaycast = Vector2.Distance(p4, p2);
+        // The four rays run along the collider's edges: widthRaycast is the box width and
+        // heightRaycast its height, so each ray spans exactly the edge it follows.
+        rayCast = Physics2D.Raycast(p1, Vector2.right, widthRaycast, layerTrigger);
 
         // Physics2D.Raycast reports only the first hit on layerTrigger, and every branch returns,
         // so at most one hit is applied per frame.
@@ -317,7 +314,7 @@ public class BomEnemyScript : MonoBehaviour
 
         }
 
-        rayCast = Physics2D.Raycast(p1, Vector2.up, widthRaycast, layerTrigger);
+        rayCast = Physics2D.Raycast(p1, Vector2.up, heightRaycast, layerTrigger);
         if (rayCast)
         {
 
@@ -359,7 +356,7 @@ public class BomEnemyScript : MonoBehaviour
         }
 
 
-        rayCast = Physics2D.Raycast(p4, Vector2.left, heightRaycast, layerTrigger);
+        rayCast = Physics2D.Raycast(p4, Vector2.left, widthRaycast, layerTrigger);
         if (rayCast)
         {
 
@@ -401,7 +398,7 @@ public class BomEnemyScript : MonoBehaviour
         }
 
 
-        rayCast = Physics2D.Raycast(p4, Vector2.down, widthRaycast, layerTrigger);
+        rayCast = Physics2D.Raycast(p4, Vector2.down, heightRaycast, layerTrigger);
         if (rayCast)
         {
 

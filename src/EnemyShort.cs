@@ -26,15 +26,15 @@ public class EnemyShort : MonoBehaviour {
 	public bool attack = false;
 	public int maenemy;
 	private Animator _animator;
+	/// <summary>
+	/// Dereferenced every frame in Update, so an object with this name must exist when Start runs.
+	/// </summary>
 	private GameObject targetPosition;
 	public int die;
 	public int maquai = 0;
 	public int madung = 0;
 	public bool sttdie = false;
 	public int numenemy;
-	/// <summary>
-	/// Dereferenced every frame in Update, so an object with this name must exist when Start runs.
-	/// </summary>
 	private float valueCheck = 0.1f;
 	public int under = 0;
 	public GameObject boss;
@@ -307,12 +307,11 @@ public class EnemyShort : MonoBehaviour {
 		Vector2 rightCorner = new Vector2 (bounds.max.x, bounds.min.y);
 		Vector2 topLeftCorner = new Vector2 (bounds.min.x, bounds.max.y);
 		Vector2 topRightCorner = new Vector2 (bounds.max.x, bounds.max.y);
-		// cuonbant is the box width and cuonbantren its height, so each ray spans one full edge.
-		float cuonbant = Vector2.Distance (topRightCorner, topLeftCorner);
-		float cuonbantren = Vector2.Distance (topRightCorner, rightCorner);
+		float widthRaycast = Vector2.Distance (topRightCorner, topLeftCorner);
+		float heightRaycast = Vector2.Distance (topRightCorner, rightCorner);
 		// Four rays trace the bottom, left, top and right edges in that order. Each ray returns
 		// after the first tagged hit, so at most one hit counts per frame.
-		rayCast = Physics2D.Raycast (leftCorner, Vector2.right, cuonbant, layerTrigger);
+		rayCast = Physics2D.Raycast (leftCorner, Vector2.right, widthRaycast, layerTrigger);
 		if (rayCast) {
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3")) {
 				GameObject go = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
@@ -355,7 +354,7 @@ public class EnemyShort : MonoBehaviour {
 				return;
 			}
 		}
-		rayCast = Physics2D.Raycast (leftCorner, Vector2.up, cuonbantren, layerTrigger);
+		rayCast = Physics2D.Raycast (leftCorner, Vector2.up, heightRaycast, layerTrigger);
 		if (rayCast) {
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3")) {
 				GameObject go = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
@@ -390,7 +389,7 @@ public class EnemyShort : MonoBehaviour {
 				return;
 			}
 		}
-		rayCast = Physics2D.Raycast (topRightCorner, Vector2.left, cuonbant, layerTrigger);
+		rayCast = Physics2D.Raycast (topRightCorner, Vector2.left, widthRaycast, layerTrigger);
 		if (rayCast) {
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3")) {
 				GameObject go = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
@@ -425,7 +424,7 @@ public class EnemyShort : MonoBehaviour {
 				return;
 			}
 		}
-		rayCast = Physics2D.Raycast (topRightCorner, Vector2.down, cuonbantren, layerTrigger);
+		rayCast = Physics2D.Raycast (topRightCorner, Vector2.down, heightRaycast, layerTrigger);
 		if (rayCast) {
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance ().decode ("ARs3")) {
 				GameObject go = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();

@@ -215,7 +215,7 @@ public class ShortEnemyScript : MonoBehaviour
             Vector2 leftTop = new Vector2(colliderBounds.min.x, colliderBounds.max.y);
             Vector2 rightTop = new Vector2(colliderBounds.max.x, colliderBounds.max.y);
             float rayLength = Vector2.Distance(rightTop, leftTop);
-            float rayLengthheath = Vector2.Distance(rightTop, rightBottom);
+            float rayLengthHeight = Vector2.Distance(rightTop, rightBottom);
 
             rayCast = Physics2D.Raycast(leftBottom, Vector2.right, rayLength, layerTrigger);
 
@@ -223,14 +223,14 @@ public class ShortEnemyScript : MonoBehaviour
             {
                 if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
                     // With no free pooled explosion, it returns before disabling the projectile or
                     // applying damage, so the hit is tried again next frame.
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 1;
                     return;
@@ -244,12 +244,12 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3NV1T")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 2;
                     return;
@@ -263,17 +263,17 @@ public class ShortEnemyScript : MonoBehaviour
             }
 
 
-            rayCast = Physics2D.Raycast(leftBottom, Vector2.up, rayLengthheath, layerTrigger);
+            rayCast = Physics2D.Raycast(leftBottom, Vector2.up, rayLengthHeight, layerTrigger);
             if (rayCast)
             {
                 if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 1;
                     return;
@@ -287,12 +287,12 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3NV1T")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 2;
                     return;
@@ -311,12 +311,12 @@ public class ShortEnemyScript : MonoBehaviour
             {
                 if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 1;
                     return;
@@ -330,12 +330,12 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3NV1T")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 2;
                     return;
@@ -348,17 +348,17 @@ public class ShortEnemyScript : MonoBehaviour
                 }
             }
 
-            rayCast = Physics2D.Raycast(rightTop, Vector2.down, rayLengthheath, layerTrigger);
+            rayCast = Physics2D.Raycast(rightTop, Vector2.down, rayLengthHeight, layerTrigger);
             if (rayCast)
             {
                 if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 1;
                     return;
@@ -372,12 +372,12 @@ public class ShortEnemyScript : MonoBehaviour
                 }
                 else if (rayCast.collider.gameObject.tag == (EncryptManager.getInstance().decode("ARs3NV1T")))
                 {
-                    GameObject target = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
+                    GameObject expPooled = NewObjectPoolerScript.current.GetPooledObjectExpbulletEnemy();
 
-                    if (target == null) return;
-                    target.transform.position = rayCast.collider.gameObject.transform.position;
-                    target.transform.rotation = transform.rotation;
-                    target.SetActive(true);
+                    if (expPooled == null) return;
+                    expPooled.transform.position = rayCast.collider.gameObject.transform.position;
+                    expPooled.transform.rotation = transform.rotation;
+                    expPooled.SetActive(true);
                     rayCast.collider.gameObject.SetActive(false);
                     heathenemy = heathenemy - 2;
                     return;
