@@ -71,7 +71,7 @@ public class BomEnemyScript1 : MonoBehaviour
 		rayCast = Physics2D.Raycast(origin, Vector2.right, distance, layerTrigger);
 		// RaycastHit2D converts to true only when a collider was hit, so collider is non-null
 		// inside this block.
-		if ((bool)rayCast)
+		if (rayCast)
 		{
 			// On this tag the bomb damages and is always removed, whatever its own tag. If a pool
 			// lookup below returns null, it is removed without an explosion.
@@ -328,7 +328,7 @@ public class BomEnemyScript1 : MonoBehaviour
 		// Left-edge ray starts at the lowered bottom-left corner and goes up to the top-left
 		// corner. It runs only if the bottom ray found nothing or an unmatched tag.
 		rayCast = Physics2D.Raycast(origin, Vector2.up, distance2, layerTrigger);
-		if ((bool)rayCast)
+		if (rayCast)
 		{
 			// Same outcome as the bottom ray's damaging branch. Damage is skipped while
 			// GameCt.hoisinh is true, and the sound is tied to the own-tag check.
@@ -566,7 +566,7 @@ public class BomEnemyScript1 : MonoBehaviour
 		// Top-edge ray runs leftward from the top-right corner, one width long. It runs only if
 		// both earlier rays gave no matched tag.
 		rayCast = Physics2D.Raycast(origin4, Vector2.left, distance, layerTrigger);
-		if ((bool)rayCast)
+		if (rayCast)
 		{
 			if (rayCast.collider.gameObject.tag == EncryptManager.getInstance().decode("NRY4LVNA"))
 			{
@@ -803,7 +803,7 @@ public class BomEnemyScript1 : MonoBehaviour
 		// box. It is the last chance to react this frame. With no matched hit, the bomb stays
 		// active until a later frame.
 		rayCast = Physics2D.Raycast(origin4, Vector2.down, distance2, layerTrigger);
-		if ((bool)rayCast)
+		if (rayCast)
 		{
 			// Damage follows the same GameCt.hoisinh rule as the other rays. Here the sound plays
 			// for every own tag.
