@@ -36,7 +36,7 @@ public class BoatScript : MonoBehaviour {
 	void Start () {
 		_anim = olderman.GetComponent<Animator> ();
 		// The rower's animator stays off until the boat starts moving.
-		_anim.GetComponent<Animator> ().enabled = false;
+		_anim.enabled = false;
 	}
 	public LayerMask layerTrigger;
 	private RaycastHit2D rayCast;
@@ -83,12 +83,12 @@ public class BoatScript : MonoBehaviour {
 		if (stopmove == false) {
 			// Parenting makes the player move with the boat's Translate.
 			player.transform.SetParent (transform);
-			_anim.GetComponent<Animator> ().enabled = true;
+			_anim.enabled = true;
 			Vector3 movement = new Vector3 (speed.x * direction.x, speed.y * direction.y, 0);
 			movement *= Time.deltaTime;
 			transform.Translate (movement);
 		} else {
-			_anim.GetComponent<Animator>().enabled = false;
+			_anim.enabled = false;
 
 		}
 	}
@@ -98,7 +98,7 @@ public class BoatScript : MonoBehaviour {
 		if (isFire == true && demFish < numfish) {
 			SoundEffectHelper.Instance.Makesoundwater ();
 			isFire = false;
-			GameObject fishIn = Instantiate (fish, posBullet.transform.position, Quaternion.Euler(new Vector3 (0, 180, 0))) as GameObject;
+			Instantiate (fish, posBullet.transform.position, Quaternion.Euler(new Vector3 (0, 180, 0)));
 			demFish = demFish + 1;
 		}
 	}
