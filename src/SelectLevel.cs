@@ -174,8 +174,8 @@ public class SelectLevel : MonoBehaviour
         // The saved value is the highest unlocked map; each level from 2 to 6 opens that many
         // maps. Any other value, including 0 when the key is missing, changes nothing and keeps
         // the current flags.
-        int level = PlayerPrefs.GetInt(GameCt.strMap);
-        if (level == 1)
+        int highestMap = PlayerPrefs.GetInt(GameCt.strMap);
+        if (highestMap == 1)
         {
             map2.sprite = lockmap2;
             GameCt.sttmap2 = false;
@@ -193,7 +193,7 @@ public class SelectLevel : MonoBehaviour
             GameCt.sttmap6 = false;
         }
 
-        if (level == 2)
+        if (highestMap == 2)
         {
             map2.sprite = openmap2;
             GameCt.sttmap2 = true;
@@ -211,7 +211,7 @@ public class SelectLevel : MonoBehaviour
             GameCt.sttmap6 = false;
         }
 
-        if (level == 3)
+        if (highestMap == 3)
         {
             map2.sprite = openmap2;
             GameCt.sttmap2 = true;
@@ -229,7 +229,7 @@ public class SelectLevel : MonoBehaviour
             GameCt.sttmap6 = false;
         }
 
-        if (level == 4)
+        if (highestMap == 4)
         {
             map2.sprite = openmap2;
             GameCt.sttmap2 = true;
@@ -247,7 +247,7 @@ public class SelectLevel : MonoBehaviour
             GameCt.sttmap6 = false;
         }
 
-        if (level == 5)
+        if (highestMap == 5)
         {
             map2.sprite = openmap2;
             GameCt.sttmap2 = true;
@@ -265,7 +265,7 @@ public class SelectLevel : MonoBehaviour
             GameCt.sttmap6 = false;
         }
 
-        if (level == 6)
+        if (highestMap == 6)
         {
             map2.sprite = openmap2;
             GameCt.sttmap2 = true;

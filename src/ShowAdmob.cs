@@ -131,9 +131,9 @@ public class ShowAdmob : MonoBehaviour
 	{
 		if (interstitial.IsLoaded())
 		{
-			int dao = UnityEngine.Random.Range(min, max);
+			int roll = UnityEngine.Random.Range(min, max);
 
-			if (dao == min)
+			if (roll == min)
 			{
 				interstitial.Show();
 				// The next interstitial is requested 40 s after showing.
