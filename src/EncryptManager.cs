@@ -15,14 +15,12 @@ public class EncryptManager{
 	public string decode(string text) {
 		// Input that is not valid Base64 throws here, outside the catch in xorMessage.
 		byte[] b = System.Convert.FromBase64String (text);
-		string r = xorMessage(System.Text.Encoding.UTF8.GetString (b));
-		return r;
+		return xorMessage(System.Text.Encoding.UTF8.GetString (b));
 	}
 	//Method to encode message.
 	public string encode(string text) {
 		byte[] b = System.Text.Encoding.UTF8.GetBytes (xorMessage(text));
-		string r = System.Convert.ToBase64String (b);
-		return r;
+		return System.Convert.ToBase64String (b);
 	}
 	string xorMessage(string message)
 	{
@@ -42,8 +40,6 @@ public class EncryptManager{
 				// undoes itself, so encode and decode share this.
 				newmess[i] = (char)(mess[i] ^ keys[i % kl]);
 			}
-			mess = null;
-			keys = null;
 			return new string(newmess);
 		}
 		catch (Exception)

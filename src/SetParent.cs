@@ -5,10 +5,6 @@ public class SetParent : MonoBehaviour
     private bool start;
     public GameObject map;
     public GameObject rambo;
-    public SetParent()
-    {
-        
-    }
     private void OnBecameVisible()
     {
         start = true;
